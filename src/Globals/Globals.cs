@@ -94,6 +94,16 @@ namespace Globals
 		public const int SND_SYNC = 0;
 		public const int SND_ASYNC = 0x0001;
 		public const int SND_FILENAME = 0x00020000;
+
+		public const int TVM_GETITEMSTATE = 0x1100 + 39;
+		/// <summary>
+		/// State-image masks of a tree item's unchecked and checked check box images.
+		/// </summary>
+		public enum TVIS
+		{
+			UNCHECKED = 0x1000,
+			CHECKED = 0x2000
+		}
 		#endregion
 
 		#region API
@@ -155,12 +165,13 @@ namespace Globals
 		#endregion
 
 		#region 'Variables'
-		public static string myProductVersion;
+		public static string myProductVersion = typeof(Globals).Assembly.GetName().Version.ToString();
 		public const int PopUpSleepTime = 5;
 		public const int MessageBoxSleepTime = 500;
 		public static bool g_bReminder = false;
-		public static string PATH_BasePath;
-		public static string PATH_SoundPath;
+		// The install folder is the one the installer records; a build runs from its own folder.
+		public static string PATH_BasePath = GetRegistryStr("Software\\RIPPopups\\Static", "LocalPath", Path.GetDirectoryName(typeof(Globals).Assembly.Location) + "\\");
+		public static string PATH_SoundPath = PATH_BasePath + "Sound\\";
 
 		public const string g_MsgBoxAppTitle = "RIP Pop-Ups";
 

@@ -45,9 +45,9 @@ namespace RIPPopUps
         static bool m_fMouseOverRide = false;
         static Point m_LastMouseLocation;
         static DateTime m_dtLastMouseDown;
-        static TimeSpan m_tsPopUpsDown;
-        static TimeSpan m_tsPopUpsUp;
-        static TimeSpan m_tsPopUpsKeys;
+        static TimeSpan m_tsPopUpsDown = TimeSpan.FromSeconds(Globals.Globals.PopUpSleepTime);
+        static TimeSpan m_tsPopUpsUp = TimeSpan.FromSeconds(Globals.Globals.PopUpSleepTime);
+        static TimeSpan m_tsPopUpsKeys = TimeSpan.FromSeconds(Globals.Globals.PopUpSleepTime);
         static TimeSpan m_tsPopUpsTimeSpan;
         IntPtr m_BrowserHwnd;
 
