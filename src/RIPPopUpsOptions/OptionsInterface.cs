@@ -67,7 +67,7 @@ namespace RIPPopUpsOptions
        }
     }
 
-	public class TreeViewExtender
+	public static class TreeViewExtender
 	{
 		[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, 
 			 CharSet=System.Runtime.InteropServices.CharSet.Auto)]
@@ -91,7 +91,7 @@ namespace RIPPopUpsOptions
 		/// <summary>
 		/// A node has a checkbox when its state image is either the checked or the unchecked image.
 		/// </summary>
-		public static bool HasCheckBox(TreeNode node) 
+		public static bool HasCheckBox(this TreeNode node) 
 		{
 			IntPtr hWnd = node.TreeView.Handle;
 

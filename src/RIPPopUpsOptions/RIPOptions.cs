@@ -272,6 +272,8 @@ namespace RIPPopUpsOptions
 		private void StartRegWatcher()
 		{
 			m_RegMonitor = new Thread( new ThreadStart(RegWatcher) );
+			// A background thread, so closing the window ends the program.
+			m_RegMonitor.IsBackground = true;
 			m_RegMonitor.Start();
 		}
 
