@@ -62,7 +62,7 @@ namespace Graphical_Digit
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			e.Graphics.Clear(m_bgColor);
-			using (Font DigitFont = new Font(FontFamily.GenericMonospace, Height * 0.6f, FontStyle.Bold, GraphicsUnit.Pixel))
+			using (Font DigitFont = new Font(FontFamily.GenericMonospace, Height * 0.8f, FontStyle.Bold, GraphicsUnit.Pixel))
 			using (Brush DigitBrush = new SolidBrush(m_fgColor))
 			{
 				StringFormat Format = new StringFormat();
