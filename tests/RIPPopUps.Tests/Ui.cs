@@ -1,0 +1,157 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using iexplore;
+using Xunit;
+
+namespace RIPPopUps.Tests
+{
+	/// <summary>
+	/// Runs the forms on one UI thread with its own message loop, clicks as a user does (xdotool
+	/// on the X display), and starts each test from a fresh settings store.
+	/// </summary>
+	public static class Ui
+	{
+		private static Control s_Invoker;
+
+		public static T Run<T>(Func<T> f)
+		{
+			if (s_Invoker == null)
+			{
+				ManualResetEvent Ready = new ManualResetEvent(false);
+				Thread UiThread = new Thread(delegate ()
+				{
+					s_Invoker = new Control();
+					s_Invoker.CreateControl();
+					Ready.Set();
+					Application.Run();
+				});
+				UiThread.IsBackground = true;
+				UiThread.SetApartmentState(ApartmentState.STA);
+				UiThread.Start();
+				Ready.WaitOne();
+			}
+			return (T)s_Invoker.Invoke(f);
+		}
+
+		public static void Run(Action a) { Run<object>(delegate { a(); return null; }); }
+
+		/// <summary>
+		/// Starts an action that may open a modal dialog, without waiting for it.
+		/// </summary>
+		public static void Post(Action a) { Run(delegate { s_Invoker.BeginInvoke(a); }); }
+
+		public static void WaitFor(Func<bool> Condition, string strWhat, int nMilliseconds = 15000)
+		{
+			Stopwatch Clock = Stopwatch.StartNew();
+			while (!Run(Condition))
+			{
+				Assert.True(Clock.ElapsedMilliseconds < nMilliseconds, "timed out waiting for " + strWhat);
+				Thread.Sleep(50);
+			}
+		}
+
+		/// <summary>
+		/// The open form of this type, once it is shown.
+		/// </summary>
+		public static T WaitForForm<T>() where T : Form
+		{
+			T Found = null;
+			WaitFor(delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f is T && f.Visible)
+						Found = (T)f;
+				return Found != null;
+			}, typeof(T).Name);
+			return Found;
+		}
+
+		public static Control Find(Control Parent, string strName)
+		{
+			return Run(() => Parent.Controls.Find(strName, true)[0]);
+		}
+
+		public static object Field(object o, string strName)
+		{
+			return o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
+		}
+
+		public static void Xdotool(string strArgs)
+		{
+			Process p = Process.Start(new ProcessStartInfo("xdotool", strArgs) { UseShellExecute = false });
+			p.WaitForExit();
+			Thread.Sleep(300);
+		}
+
+		/// <summary>
+		/// A real mouse click at a point of a control, through the X server.
+		/// </summary>
+		public static void Click(Control c, Point At)
+		{
+			Point Screen = Run(() => c.PointToScreen(At));
+			Xdotool(string.Format("mousemove {0} {1} click 1", Screen.X, Screen.Y));
+		}
+
+		public static void Click(Control c)
+		{
+			Click(c, Run(() => new Point(c.Width / 2, c.Height / 2)));
+		}
+
+		public static void Click(ToolBar Bar, ToolBarButton Button)
+		{
+			Rectangle r = Run(() => Button.Rectangle);
+			Click(Bar, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+		}
+
+		public static string Page(string strName, string strHtml)
+		{
+			string strPath = Path.Combine(Path.GetTempPath(), strName);
+			File.WriteAllText(strPath, strHtml);
+			return strPath;
+		}
+
+		/// <summary>
+		/// A browser window with its band, once the band has joined the browser's events and the
+		/// page has loaded.
+		/// </summary>
+		public static BrowserWindow Browse(string strURL)
+		{
+			BrowserWindow Window = Run(delegate { BrowserWindow w = new BrowserWindow(strURL); w.Show(); return w; });
+			WaitFor(() => Window.Browser.Connected && Window.lbStatus.Text != "" && (strURL == "" || Window.txtAddress.Text != ""), "the page to load");
+			return Window;
+		}
+
+		/// <summary>
+		/// Fresh settings, licence state and registration file; stops and disposes the windows
+		/// of the test before.
+		/// </summary>
+		public static void Reset()
+		{
+			Globals.Globals.fUninstall = true;
+			Thread.Sleep(300);
+			Run(delegate
+			{
+				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+					f.Dispose();
+			});
+			Globals.Globals.fUninstall = false;
+			Globals.Globals.DeleteSubKey("Software\\RIPPopups");
+			Globals.Globals.DeleteSubKey("Software\\Microsoft");
+			File.Delete(Globals.Globals.PATH_BasePath + "mcp82.dll");
+			File.Delete(Globals.Globals.PATH_BasePath + "Cks.txt");
+			Globals.RegisterValues.fRegistered = false;
+			Globals.RegisterValues.bFreeVersion = false;
+			Globals.RegisterValues.fExpired = false;
+			Globals.RegisterValues.bContinue = false;
+			Globals.RegisterValues.nTotalUsage = 1;
+			Globals.RegisterValues.LastLoaded = DateTime.Now;
+			Globals.Globals.g_bReminder = false;
+			global::RIPPopUps.RIPPopUps.m_bQuickNavCheck = false;
+		}
+	}
+}
