@@ -675,6 +675,9 @@ namespace RIPPopUps
 					Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
 						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
+					// The notification is asynchronous: wait for its event, a second at most, so the
+					// values are not re-read while a button click is still storing its own.
+					regResetEvent.WaitOne(1000);
 				}
 				catch
 				{
@@ -835,7 +838,7 @@ namespace RIPPopUps
 				if( m_BrowserHwnd !=  HwndJustLoadedIE )
 				{
 					Globals.Globals.WriteMyEvent("Killing Quick Nav Try: " + HwndJustLoadedIE.ToString(), "Hwnd: " + m_BrowserHwnd.ToString() );
-					PostMessage( HwndJustLoadedIE, 0x0010, (IntPtr)ret_sec, null);
+					Globals.Globals.PostMessage( HwndJustLoadedIE, 0x0010, (IntPtr)ret_sec, IntPtr.Zero);
 					PopUpNotAllowed( ref Tmp);
 				}
 			}

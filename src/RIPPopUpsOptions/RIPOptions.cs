@@ -285,9 +285,8 @@ namespace RIPPopUpsOptions
 			int		nCount;
 			uint	hRegKey = 0;
 
-			// The event is passed to RegNotifyChangeKeyValue below but never waited on, so each
-			// pass of this loop runs straight into the next; the counter is re-read and the key
-			// reopened on every pass until Globals.fUninstall is set.
+			// Each pass waits for the change event armed at its end, a second at most; the counter
+			// is re-read and the key reopened on every pass until Globals.fUninstall is set.
 			AutoResetEvent evWinMonReg = new AutoResetEvent(false);
  
 			while (!Globals.Globals.fUninstall)
@@ -312,6 +311,7 @@ namespace RIPPopUpsOptions
 					// true requests asynchronous notification through the event handle rather than
 					// blocking this thread.
 					Globals.Globals.RegNotifyChangeKeyValue(hRegKey, false, 4u, evWinMonReg.SafeWaitHandle.DangerousGetHandle().ToInt64(), true);
+					evWinMonReg.WaitOne(1000);
 				}
 				catch
 				{
