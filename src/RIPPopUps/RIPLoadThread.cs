@@ -1,4 +1,5 @@
 using System;
+using System.Windows.Forms;
 using SHDocVw;
 using Globals;
 
@@ -13,15 +14,20 @@ namespace RIPPopUps
 		{
 			Globals.Globals.g_MyRunningApp = this;
 
-			AllowPopups( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "AllowPopups", m_fAllowPopups) );
-			Sound( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "SoundOn", m_fSoundOn) );
-			RefreshQuickSetSettings( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "QuickSet", false) );
+			// The buttons and the counter are brought to the stored state on the UI thread, which
+			// lays the toolbar out.
+			this.Invoke(new MethodInvoker(delegate
+			{
+				AllowPopups( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "AllowPopups", m_fAllowPopups) );
+				Sound( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "SoundOn", m_fSoundOn) );
+				RefreshQuickSetSettings( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "QuickSet", false) );
 
-			m_TotalStoppedPopups = Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Action", "TotalBlocked", 0);
-			UpdateTotalPopupsStopped();
+				m_TotalStoppedPopups = Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Action", "TotalBlocked", 0);
+				UpdateTotalPopupsStopped();
 
-			Privacy.Privacy.UpdateAboutToDelete();
-			Cookies.ToolTipText = Privacy.Privacy.m_strAboutToDelete;
+				Privacy.Privacy.UpdateAboutToDelete();
+				Cookies.ToolTipText = Privacy.Privacy.m_strAboutToDelete;
+			}));
 
 			Globals.Globals.CheckRegAndExpTime();
 

@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace Win32
@@ -7,8 +8,8 @@ namespace Win32
 	public delegate void MouseProcEventHandler(int nCode, IntPtr wParam, IntPtr lParam);
 
 	/// <summary>
-	/// Keyboard and mouse hook on the browser's thread. It sees the messages the thread's message
-	/// loop hands on and passes them through: the keyboard event gets the key code in wParam and
+	/// Keyboard and mouse hook on the thread that creates it, the browser window's. It sees the
+	/// messages that thread's message loop hands on and passes them through: the keyboard event gets the key code in wParam and
 	/// lParam (negative on key up), the mouse event gets the mouse message in wParam.
 	/// </summary>
 	public class Win32Hook : IMessageFilter
@@ -21,6 +22,8 @@ namespace Win32
 		public event KeyBoardProcEventHander KeyBoardProcEvent;
 		public event MouseProcEventHandler MouseProcEvent;
 
+		private Thread m_Thread = Thread.CurrentThread;
+
 		public Win32Hook()
 		{
 			Application.AddMessageFilter(this);
@@ -28,6 +31,10 @@ namespace Win32
 
 		public bool PreFilterMessage(ref Message m)
 		{
+			if (Thread.CurrentThread != m_Thread)
+			{
+				return false;
+			}
 			if (m.Msg >= WM_KEYDOWN && m.Msg <= WM_SYSKEYUP && KeyBoardProcEvent != null)
 			{
 				KeyBoardProcEvent(0, m.WParam, m.LParam);
