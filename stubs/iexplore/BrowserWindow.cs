@@ -1,6 +1,7 @@
 // Stand-in for the browser (Internet Explorer), which can't run here: a window with an address box
-// that hosts the toolbar band as the browser does. It creates the band, hands it the browser
-// object and raises the browser's events on each navigation and before each new window. A page
+// that hosts the toolbar band as the browser does, each window on a thread of its own. It creates
+// the band, hands it the browser object and raises the browser's events on each navigation and
+// before each new window. A page
 // is a local file (http and https addresses have no network here and load as empty pages); its
 // window.open('...') calls open pop-ups once it has loaded, its links with target="_blank" open a
 // new window and an onclick="window.open('...')" opens one beside the link's own page. Each page
@@ -10,6 +11,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Text.RegularExpressions;
+using System.Threading;
 using System.Windows.Forms;
 using SHDocVw;
 
@@ -27,14 +29,35 @@ namespace iexplore
 		public Label lbStatus;
 		public FlowLayoutPanel pnlPage;
 		private Button btnGo;
-		private Timer tmrStart;
+		private System.Windows.Forms.Timer tmrStart;
 		private string m_strStartURL;
 
 		[STAThread]
 		static void Main(string[] args)
 		{
-			new BrowserWindow(args.Length > 0 ? args[0] : "").Show();
-			Application.Run();
+			Open(args.Length > 0 ? args[0] : "");
+			Thread.Sleep(Timeout.Infinite);
+		}
+
+		/// <summary>
+		/// Opens a browser window on a thread of its own, as the browser runs each window.
+		/// </summary>
+		public static BrowserWindow Open(string strURL)
+		{
+			BrowserWindow Window = null;
+			ManualResetEvent Shown = new ManualResetEvent(false);
+			Thread WindowThread = new Thread(delegate ()
+			{
+				Window = new BrowserWindow(strURL);
+				Window.Show();
+				Shown.Set();
+				Application.Run(Window);
+			});
+			WindowThread.SetApartmentState(ApartmentState.STA);
+			WindowThread.IsBackground = true;
+			WindowThread.Start();
+			Shown.WaitOne();
+			return Window;
 		}
 
 		public BrowserWindow(string strURL)
@@ -71,10 +94,10 @@ namespace iexplore
 			Controls.AddRange(new Control[] { pnlPage, Band, pnlAddress, lbStatus });
 
 			// The first page loads once the band has joined the browser's events.
-			tmrStart = new Timer();
+			tmrStart = new System.Windows.Forms.Timer();
 			tmrStart.Interval = 100;
 			tmrStart.Tick += new EventHandler(tmrStart_Tick);
-			s_nOpenWindows++;
+			Interlocked.Increment(ref s_nOpenWindows);
 		}
 
 		protected override void OnShown(EventArgs e)
@@ -96,7 +119,7 @@ namespace iexplore
 		protected override void OnClosed(EventArgs e)
 		{
 			base.OnClosed(e);
-			if (--s_nOpenWindows == 0)
+			if (Interlocked.Decrement(ref s_nOpenWindows) == 0)
 				Environment.Exit(0);
 		}
 
@@ -144,9 +167,7 @@ namespace iexplore
 				return null;
 			}
 			lbStatus.Text = "New window: " + strURL;
-			BrowserWindow NewWindow = new BrowserWindow(strURL);
-			NewWindow.Show();
-			return NewWindow;
+			return Open(strURL);
 		}
 
 		private void ShowPage(string strURL, string strPage)
