@@ -41,6 +41,12 @@ namespace RIPPopUps.Tests
 		public static void Run(Action a) { Run<object>(delegate { a(); return null; }); }
 
 		/// <summary>
+		/// Runs on the thread of the control's window.
+		/// </summary>
+		public static T On<T>(Control c, Func<T> f) { return (T)c.Invoke(f); }
+		public static void On(Control c, Action a) { c.Invoke(a); }
+
+		/// <summary>
 		/// Starts an action that may open a modal dialog, without waiting for it.
 		/// </summary>
 		public static void Post(Action a) { Run(delegate { s_Invoker.BeginInvoke(a); }); }
@@ -50,6 +56,7 @@ namespace RIPPopUps.Tests
 			Stopwatch Clock = Stopwatch.StartNew();
 			while (!Run(Condition))
 			{
+				if (Clock.ElapsedMilliseconds >= nMilliseconds) Process.Start("import", "-window root /tmp/fail-" + strWhat.Replace(' ', '_') + ".png").WaitForExit();
 				Assert.True(Clock.ElapsedMilliseconds < nMilliseconds, "timed out waiting for " + strWhat);
 				Thread.Sleep(50);
 			}
@@ -81,6 +88,45 @@ namespace RIPPopUps.Tests
 			return o.GetType().GetField(strName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static).GetValue(o);
 		}
 
+		/// <summary>
+		/// The button of an open message box or dialog with this text, clicked.
+		/// </summary>
+		public static void Answer(string strTitle, string strButton)
+		{
+			Form Box = null;
+			WaitFor(delegate
+			{
+				foreach (Form f in Application.OpenForms)
+					if (f.Text == strTitle && f.Visible)
+						Box = f;
+				return Box != null;
+			}, "the dialog " + strTitle);
+			On(Box, delegate
+			{
+				foreach (Control c in Box.Controls)
+					if (c is Button && c.Text == strButton)
+						((Button)c).PerformClick();
+			});
+		}
+
+		/// <summary>
+		/// Pages the program opens with `iexplore address` are written to iexplore.log by a
+		/// stand-in on the PATH.
+		/// </summary>
+		public static string OpenedPages()
+		{
+			string strBin = Path.Combine(Environment.GetEnvironmentVariable("HOME"), "bin");
+			string strLog = Path.Combine(strBin, "iexplore.log");
+			if (!File.Exists(Path.Combine(strBin, "iexplore")))
+			{
+				Directory.CreateDirectory(strBin);
+				File.WriteAllText(Path.Combine(strBin, "iexplore"), "#!/bin/sh\necho \"$@\" >> '" + strLog + "'\n");
+				Process.Start("chmod", "+x " + Path.Combine(strBin, "iexplore")).WaitForExit();
+				Environment.SetEnvironmentVariable("PATH", strBin + ":" + Environment.GetEnvironmentVariable("PATH"));
+			}
+			return File.Exists(strLog) ? File.ReadAllText(strLog) : "";
+		}
+
 		public static void Xdotool(string strArgs)
 		{
 			Process p = Process.Start(new ProcessStartInfo("xdotool", strArgs) { UseShellExecute = false });
@@ -93,23 +139,27 @@ namespace RIPPopUps.Tests
 		/// </summary>
 		public static void Click(Control c, Point At)
 		{
-			Point Screen = Run(() => c.PointToScreen(At));
-			Xdotool(string.Format("mousemove {0} {1} click 1", Screen.X, Screen.Y));
+			Form Window = On(c, () => c.FindForm());
+			On(Window, () => Window.Activate());
+			WaitFor(() => Form.ActiveForm == Window, "the window to be active");
+			Point Screen = On(c, () => c.PointToScreen(At));
+			Xdotool(string.Format("mousemove 0 0 sleep 0.2 mousemove {0} {1} click 1", Screen.X, Screen.Y));
 		}
 
 		public static void Click(Control c)
 		{
-			Click(c, Run(() => new Point(c.Width / 2, c.Height / 2)));
+			Click(c, On(c, () => new Point(c.Width / 2, c.Height / 2)));
 		}
 
 		public static void Click(ToolBar Bar, ToolBarButton Button)
 		{
-			Rectangle r = Run(() => Button.Rectangle);
+			Rectangle r = On(Bar, () => Button.Rectangle);
 			Click(Bar, new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 		}
 
 		public static string Page(string strName, string strHtml)
 		{
+			Directory.CreateDirectory(Path.GetTempPath());
 			string strPath = Path.Combine(Path.GetTempPath(), strName);
 			File.WriteAllText(strPath, strHtml);
 			return strPath;
@@ -119,10 +169,13 @@ namespace RIPPopUps.Tests
 		/// A browser window with its band, once the band has joined the browser's events and the
 		/// page has loaded.
 		/// </summary>
+		private static bool s_bBrowsed = false;
+
 		public static BrowserWindow Browse(string strURL)
 		{
-			BrowserWindow Window = Run(delegate { BrowserWindow w = new BrowserWindow(strURL); w.Show(); return w; });
-			WaitFor(() => Window.Browser.Connected && Window.lbStatus.Text != "" && (strURL == "" || Window.txtAddress.Text != ""), "the page to load");
+			s_bBrowsed = true;
+			BrowserWindow Window = BrowserWindow.Open(strURL);
+			WaitFor(() => Window.Browser.Connected && (strURL == "" || Window.lbStatus.Text == "Done" || Window.lbStatus.Text.StartsWith("Pop-up") || Window.lbStatus.Text.StartsWith("New")), "the page to load");
 			return Window;
 		}
 
@@ -132,13 +185,13 @@ namespace RIPPopUps.Tests
 		/// </summary>
 		public static void Reset()
 		{
+			// The watcher threads of the bands end within a pass once uninstall is flagged.
 			Globals.Globals.fUninstall = true;
-			Thread.Sleep(300);
-			Run(delegate
-			{
-				foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
-					f.Dispose();
-			});
+			if (s_bBrowsed)
+				Thread.Sleep(1500);
+			s_bBrowsed = false;
+			foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+				On(f, () => f.Dispose());
 			Globals.Globals.fUninstall = false;
 			Globals.Globals.DeleteSubKey("Software\\RIPPopups");
 			Globals.Globals.DeleteSubKey("Software\\Microsoft");
