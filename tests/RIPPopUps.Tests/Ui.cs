@@ -130,7 +130,8 @@ namespace RIPPopUps.Tests
 		public static void Xdotool(string strArgs)
 		{
 			Process p = Process.Start(new ProcessStartInfo("xdotool", strArgs) { UseShellExecute = false });
-			p.WaitForExit();
+			if (!p.WaitForExit(20000))
+				p.Kill();
 			Thread.Sleep(300);
 		}
 
