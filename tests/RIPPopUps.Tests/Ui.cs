@@ -56,7 +56,6 @@ namespace RIPPopUps.Tests
 			Stopwatch Clock = Stopwatch.StartNew();
 			while (!Run(Condition))
 			{
-				if (Clock.ElapsedMilliseconds >= nMilliseconds) Process.Start("import", "-window root /tmp/fail-" + strWhat.Replace(' ', '_') + ".png").WaitForExit();
 				Assert.True(Clock.ElapsedMilliseconds < nMilliseconds, "timed out waiting for " + strWhat);
 				Thread.Sleep(50);
 			}
