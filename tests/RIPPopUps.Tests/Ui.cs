@@ -197,6 +197,8 @@ namespace RIPPopUps.Tests
 			Globals.Globals.DeleteSubKey("Software\\Microsoft");
 			File.Delete(Globals.Globals.PATH_BasePath + "mcp82.dll");
 			File.Delete(Globals.Globals.PATH_BasePath + "Cks.txt");
+			if (Directory.Exists(BrowserWindow.RecordFolder))
+				Directory.Delete(BrowserWindow.RecordFolder, true);
 			Globals.RegisterValues.fRegistered = false;
 			Globals.RegisterValues.bFreeVersion = false;
 			Globals.RegisterValues.fExpired = false;
