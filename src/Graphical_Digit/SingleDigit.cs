@@ -46,7 +46,7 @@ namespace Graphical_Digit
 			set
 			{
 				m_nNumber = value;
-				NumberStr = ((m_nNumber / Math.Max(m_nDigitPlaceHolder, 1)) % 10).ToString();
+				NumberStr = ((m_nNumber / m_nDigitPlaceHolder) % 10).ToString();
 			}
 		}
 

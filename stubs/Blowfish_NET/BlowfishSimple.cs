@@ -5,7 +5,6 @@
 using System;
 using System.Security.Cryptography;
 using System.Text;
-using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.Crypto.Engines;
 using Org.BouncyCastle.Crypto.Modes;
 using Org.BouncyCastle.Crypto.Paddings;
@@ -21,12 +20,7 @@ namespace Blowfish_NET
 
 		public BlowfishSimple(string strKey)
 		{
-			// Blowfish takes keys of up to 56 bytes; a longer key is hashed down.
 			m_Key = Encoding.UTF8.GetBytes(strKey);
-			if (m_Key.Length > 56)
-			{
-				m_Key = SHA256.Create().ComputeHash(m_Key);
-			}
 		}
 
 		public string Encrypt(string strPlain)
@@ -50,20 +44,12 @@ namespace Blowfish_NET
 		public string Decrypt(string strCipher)
 		{
 			byte[] Input = Convert.FromBase64String(strCipher.Trim());
-			if (Input.Length < 2 * BLOCK_SIZE)
-			{
-				throw new CryptographicException("The text is too short to be cipher text.");
-			}
 			byte[] IV = new byte[BLOCK_SIZE];
 			Buffer.BlockCopy(Input, 0, IV, 0, BLOCK_SIZE);
 			byte[] Cipher = new byte[Input.Length - BLOCK_SIZE];
 			Buffer.BlockCopy(Input, BLOCK_SIZE, Cipher, 0, Cipher.Length);
 
 			byte[] Output = Run(false, IV, Cipher);
-			if (Output.Length < HASH_SIZE)
-			{
-				throw new CryptographicException("The text was not made with this key.");
-			}
 			byte[] Plain = new byte[Output.Length - HASH_SIZE];
 			Buffer.BlockCopy(Output, HASH_SIZE, Plain, 0, Plain.Length);
 			byte[] Hash = SHA1.Create().ComputeHash(Plain);
@@ -78,33 +64,18 @@ namespace Blowfish_NET
 		}
 
 		/// <summary>
-		/// Clears the key from memory; the object can't be used after it.
+		/// Clears the key from memory.
 		/// </summary>
 		public void Burn()
 		{
-			if (m_Key != null)
-			{
-				Array.Clear(m_Key, 0, m_Key.Length);
-				m_Key = null;
-			}
+			Array.Clear(m_Key, 0, m_Key.Length);
 		}
 
 		private byte[] Run(bool bEncrypt, byte[] IV, byte[] Input)
 		{
-			if (m_Key == null)
-			{
-				throw new ObjectDisposedException("BlowfishSimple");
-			}
 			PaddedBufferedBlockCipher Engine = new PaddedBufferedBlockCipher(new CbcBlockCipher(new BlowfishEngine()), new Pkcs7Padding());
 			Engine.Init(bEncrypt, new ParametersWithIV(new KeyParameter(m_Key), IV));
-			try
-			{
-				return Engine.DoFinal(Input);
-			}
-			catch (InvalidCipherTextException e)
-			{
-				throw new CryptographicException(e.Message);
-			}
+			return Engine.DoFinal(Input);
 		}
 	}
 }
