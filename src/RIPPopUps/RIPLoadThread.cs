@@ -15,8 +15,9 @@ namespace RIPPopUps
 			Globals.Globals.g_MyRunningApp = this;
 
 			// The buttons and the counter are brought to the stored state on the UI thread, which
-			// lays the toolbar out.
-			this.Invoke(new MethodInvoker(delegate
+			// lays the toolbar out. BeginInvoke always queues to it: Load runs while the band's
+			// handle is still being created, when Mono's Invoke doesn't yet know that thread.
+			this.EndInvoke(this.BeginInvoke(new MethodInvoker(delegate
 			{
 				AllowPopups( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "AllowPopups", m_fAllowPopups) );
 				Sound( Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "SoundOn", m_fSoundOn) );
@@ -27,7 +28,7 @@ namespace RIPPopUps
 
 				Privacy.Privacy.UpdateAboutToDelete();
 				Cookies.ToolTipText = Privacy.Privacy.m_strAboutToDelete;
-			}));
+			})));
 
 			Globals.Globals.CheckRegAndExpTime();
 
