@@ -628,6 +628,11 @@ namespace RIPPopUps
 			{
 				try
 				{
+					// The notification armed at the end of the pass before is asynchronous: wait for
+					// its event, a second at most, so the values are not re-read while a button click
+					// is still storing its own.
+					regResetEvent.WaitOne(1000);
+
 					fTmpPopups = Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "AllowPopups", m_fAllowPopups);
 					fTmpSound = Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "SoundOn", m_fSoundOn);
 					TmpStoppedPopups = Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Action", "TotalBlocked", 0);
@@ -639,19 +644,20 @@ namespace RIPPopUps
 					if( m_TotalStoppedPopups != TmpStoppedPopups )
 					{
 						m_TotalStoppedPopups = TmpStoppedPopups;
-						UpdateTotalPopupsStopped();
+						// The controls are changed on the UI thread, as RefreshDisplay is below.
+						this.Invoke(new MethodInvoker(UpdateTotalPopupsStopped));
 					}
 
 					// Check for changes in allow pop ups
 					if( m_fAllowPopups != fTmpPopups )
 					{
-						AllowPopups(fTmpPopups);
+						this.Invoke(new MethodInvoker(delegate { AllowPopups(fTmpPopups); }));
 					}
 
 					// Check to see if the sound has changed
 					if( m_fSoundOn != fTmpSound )
 					{
-						Sound(fTmpSound);
+						this.Invoke(new MethodInvoker(delegate { Sound(fTmpSound); }));
 					}
 
 					// The display string is only flagged here. RefreshDisplay runs later from
@@ -667,7 +673,7 @@ namespace RIPPopUps
 					// applied on the first pass even though no member holds it.
 					if( bQuickSetAlreadySet != TmpQuickSet )
 					{
-						RefreshQuickSetSettings(TmpQuickSet);
+						this.Invoke(new MethodInvoker(delegate { RefreshQuickSetSettings(TmpQuickSet); }));
 						bQuickSetAlreadySet = TmpQuickSet;
 					}
 
@@ -675,9 +681,6 @@ namespace RIPPopUps
 					Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
 						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
-					// The notification is asynchronous: wait for its event, a second at most, so the
-					// values are not re-read while a button click is still storing its own.
-					regResetEvent.WaitOne(1000);
 				}
 				catch
 				{
@@ -697,16 +700,16 @@ namespace RIPPopUps
 			{
 				try
 				{
-					ApplyCounterColor();
+					// This short pause comes before each pass, so a pass that fails doesn't run
+					// straight into the next one. The colours and the counter flag are re-applied
+					// on the UI thread.
+					Thread.Sleep(100);
+					this.Invoke(new MethodInvoker(ApplyCounterColor));
 
 					// Block until a change in Windows Registry has happend
 					Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action\\Settings", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
 						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
-				
-					// This short pause follows each arm of the Settings key, before colours and
-					// the counter flag are re-applied.
-					Thread.Sleep(100);
 				}
 				catch
 				{

@@ -300,9 +300,8 @@ namespace RIPPopUpsOptions
 					if (m_TotalStoppedPopups != nCount)
 					{
 						m_TotalStoppedPopups = nCount;
-						// This runs on the watcher thread, not the UI thread, and sets the digit
-						// controls and refreshes the form from there.
-						UpdateTotalPopupsStopped();
+						// The digit controls are set and the form refreshed on the UI thread.
+						this.Invoke(new MethodInvoker(UpdateTotalPopupsStopped));
 					}
 
 					// Setup to watch things in the Action key (HKEY_CURRENT_USER)
