@@ -1,5 +1,4 @@
 using System;
-using System.Threading;
 using System.Windows.Forms;
 
 namespace Win32
@@ -8,9 +7,11 @@ namespace Win32
 	public delegate void MouseProcEventHandler(int nCode, IntPtr wParam, IntPtr lParam);
 
 	/// <summary>
-	/// Keyboard and mouse hook on the thread that creates it, the browser window's. It sees the
-	/// messages that thread's message loop hands on and passes them through: the keyboard event gets the key code in wParam and
-	/// lParam (negative on key up), the mouse event gets the mouse message in wParam.
+	/// Keyboard and mouse hook on the browser window that has just loaded: HandleHooks.SetHook
+	/// stores it as JustLoadedIE right before it creates the hook. It sees the messages that the
+	/// message loop hands on to that window and its child windows and passes them through: the
+	/// keyboard event gets the key code in wParam and lParam (negative on key up), the mouse event
+	/// gets the mouse message in wParam.
 	/// </summary>
 	public class Win32Hook : IMessageFilter
 	{
@@ -22,7 +23,7 @@ namespace Win32
 		public event KeyBoardProcEventHander KeyBoardProcEvent;
 		public event MouseProcEventHandler MouseProcEvent;
 
-		private Thread m_Thread = Thread.CurrentThread;
+		private IntPtr m_BrowserHwnd = (IntPtr)Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Static", "JustLoadedIE", 0);
 
 		public Win32Hook()
 		{
@@ -31,7 +32,8 @@ namespace Win32
 
 		public bool PreFilterMessage(ref Message m)
 		{
-			if (Thread.CurrentThread != m_Thread)
+			Control Target = Control.FromChildHandle(m.HWnd);
+			if (Target == null || Target.TopLevelControl == null || Target.TopLevelControl.Handle != m_BrowserHwnd)
 			{
 				return false;
 			}

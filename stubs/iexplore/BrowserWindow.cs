@@ -1,5 +1,5 @@
 // Stand-in for the browser (Internet Explorer), which can't run here: a window with an address box
-// that hosts the toolbar band as the browser does, each window on a thread of its own. It creates
+// that hosts the toolbar band as the browser does, all windows on one thread. It creates
 // the band, hands it the browser object and raises the browser's events on each navigation and
 // before each new window. A page
 // is a local file (http and https addresses have no network here and load as empty pages); its
@@ -36,27 +36,17 @@ namespace iexplore
 		static void Main(string[] args)
 		{
 			Open(args.Length > 0 ? args[0] : "");
-			Thread.Sleep(Timeout.Infinite);
+			Application.Run();
 		}
 
 		/// <summary>
-		/// Opens a browser window on a thread of its own, as the browser runs each window.
+		/// Opens a browser window on the calling thread, whose message loop runs all the windows:
+		/// Mono's X11 driver isn't safe with a window on each thread, as the browser runs them.
 		/// </summary>
 		public static BrowserWindow Open(string strURL)
 		{
-			BrowserWindow Window = null;
-			ManualResetEvent Shown = new ManualResetEvent(false);
-			Thread WindowThread = new Thread(delegate ()
-			{
-				Window = new BrowserWindow(strURL);
-				Window.Show();
-				Shown.Set();
-				Application.Run(Window);
-			});
-			WindowThread.SetApartmentState(ApartmentState.STA);
-			WindowThread.IsBackground = true;
-			WindowThread.Start();
-			Shown.WaitOne();
+			BrowserWindow Window = new BrowserWindow(strURL);
+			Window.Show();
 			return Window;
 		}
 

@@ -63,7 +63,9 @@ namespace RIPPopUps.Tests
 		[Fact]
 		public void PopUpOpenedByAClickIsLetThrough()
 		{
+			// Each band's hook keeps to its own window: the click counts while another is open.
 			BrowserWindow w = Ui.Browse(Ui.Page("link.html", LINK));
+			Ui.Browse(Ui.Page("link.html", LINK));
 			Ui.Click(Link(w));
 			Ui.WaitFor(() => w.lbStatus.Text.StartsWith("New window"), "the new window");
 			Assert.Equal(0, G.GetRegistryDWord(ACTION, "TotalBlocked", 0));

@@ -174,7 +174,7 @@ namespace RIPPopUps.Tests
 		public static BrowserWindow Browse(string strURL)
 		{
 			s_bBrowsed = true;
-			BrowserWindow Window = BrowserWindow.Open(strURL);
+			BrowserWindow Window = Run(() => BrowserWindow.Open(strURL));
 			WaitFor(() => Window.Browser.Connected && (strURL == "" || Window.lbStatus.Text == "Done" || Window.lbStatus.Text.StartsWith("Pop-up") || Window.lbStatus.Text.StartsWith("New")), "the page to load");
 			return Window;
 		}
