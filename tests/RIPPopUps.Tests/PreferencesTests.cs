@@ -199,7 +199,7 @@ namespace RIPPopUps.Tests
 			Ui.Post(() => Get<Button>("btnChangeSound").PerformClick());
 			ChangeSoundfrm Sounds = Ui.WaitForForm<ChangeSoundfrm>();
 			Ui.Run(() => Sounds.Close());
-			Assert.Equal("No File", Ui.Run(() => Get<Label>("lbNotifySound").Text));
+			Ui.WaitFor(() => Get<Label>("lbNotifySound").Text == "No File", "the label to show No File");
 		}
 	}
 }
