@@ -167,8 +167,12 @@ namespace Common
                 strName = (string)List.GetValue(List.Length - 2);
             }
             
-            // The first letter is capitalised; a name such as ".com" leaves an empty label here.
-            strName = strName.Substring(0, 1).ToUpper() + strName.Substring(1, strName.Length - 1);
+            // The first letter is capitalised; a name such as ".com" leaves an empty label, which
+            // comes back as it is.
+            if (strName.Length > 0)
+            {
+                strName = strName.Substring(0, 1).ToUpper() + strName.Substring(1, strName.Length - 1);
+            }
             return strName;
         }
     }

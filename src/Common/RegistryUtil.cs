@@ -13,10 +13,12 @@ namespace Common
 		{
 			try
 			{
-				RegistryKey RegKey = Registry.CurrentUser.CreateSubKey(Key);
-				if (RegKey != null)
+				using (RegistryKey RegKey = Registry.CurrentUser.CreateSubKey(Key))
 				{
-					RegKey.SetValue(Name, Value);
+					if (RegKey != null)
+					{
+						RegKey.SetValue(Name, Value);
+					}
 				}
 			}
 			catch
@@ -28,10 +30,12 @@ namespace Common
 		{
 			try
 			{
-				RegistryKey RegKey = Registry.CurrentUser.CreateSubKey(Key);
-				if (RegKey != null)
+				using (RegistryKey RegKey = Registry.CurrentUser.CreateSubKey(Key))
 				{
-					RegKey.DeleteValue(Name, true);
+					if (RegKey != null)
+					{
+						RegKey.DeleteValue(Name, true);
+					}
 				}
 			}
 			catch
@@ -54,20 +58,22 @@ namespace Common
 		{
 			// The default is passed as text so a missing value parses back to the same bool; a
 			// non-string stored value falls to false.
-			return Parser.BooleanParser((string)GetRegistryValue(szKey, szName, fDefualt.ToString()));
+			return Parser.BooleanParser(Parser.GoodString(GetRegistryValue(szKey, szName, fDefualt.ToString())));
 		}
 
 		public static object GetRegistryValue(string szKey, string szName, object szDefault)
 		{
 			try
 			{
-				RegistryKey RegKey = Registry.CurrentUser.OpenSubKey(szKey);
-				if (RegKey != null)
+				using (RegistryKey RegKey = Registry.CurrentUser.OpenSubKey(szKey))
 				{
-					object oValue = RegKey.GetValue(szName);
-					if (oValue != null)
+					if (RegKey != null)
 					{
-						return	oValue;
+						object oValue = RegKey.GetValue(szName);
+						if (oValue != null)
+						{
+							return	oValue;
+						}
 					}
 				}
 				
@@ -84,18 +90,21 @@ namespace Common
 
 		public static string GetRegistryStr(string szKey, string szName, string szDefault)
 		{
-			return (string)GetRegistryValue(szKey, szName, szDefault);
+			// A stored value that is not a string reads as "".
+			return Parser.GoodString(GetRegistryValue(szKey, szName, szDefault));
 		}
 
 		public static string[] GetAllRegistryValues(string Key)
 		{
 			try
 			{
-				RegistryKey RegKey = Registry.CurrentUser.OpenSubKey(Key);
-				if (RegKey != null)
+				using (RegistryKey RegKey = Registry.CurrentUser.OpenSubKey(Key))
 				{
-					string [] oValue = RegKey.GetValueNames();
-					return oValue;
+					if (RegKey != null)
+					{
+						string [] oValue = RegKey.GetValueNames();
+						return oValue;
+					}
 				}
 			}
 			catch
@@ -121,22 +130,24 @@ namespace Common
  
 		public static bool RegistryValueExist(string Key, string Name)
 		{
-			RegistryKey RegKey = Registry.CurrentUser.OpenSubKey(Key);
-			if (RegKey == null)
+			using (RegistryKey RegKey = Registry.CurrentUser.OpenSubKey(Key))
 			{
-				return false;
-			}
-
-			// A null Name checks only that the key exists.
-			if (Name != null)
-			{
-				object oValue = RegKey.GetValue(Name);
-				if (oValue == null)
+				if (RegKey == null)
 				{
 					return false;
 				}
+
+				// A null Name checks only that the key exists.
+				if (Name != null)
+				{
+					object oValue = RegKey.GetValue(Name);
+					if (oValue == null)
+					{
+						return false;
+					}
+				}
+				return true;
 			}
-			return true;
 		}
     }
 }
