@@ -311,6 +311,8 @@ namespace Globals
 						// stays under one of the two names if copying throws.
 						RegistryKey regTo = Registry.ClassesRoot.CreateSubKey(strOpposite);
 						CopyRegKey(regFrom, regTo);
+						regTo.Close();
+						regFrom.Close();
 						Registry.ClassesRoot.DeleteSubKeyTree(strFormat);
 					}
 					if(strOn == "no")
@@ -364,6 +366,8 @@ namespace Globals
 				RegistryKey subFrom = regFrom.OpenSubKey(strName);
 				RegistryKey subTo = regTo.CreateSubKey(strName);
 				CopyRegKey(subFrom, subTo);
+				subTo.Close();
+				subFrom.Close();
 			}
 			foreach(string valueName in subValues)
 			{
@@ -517,9 +521,11 @@ namespace Globals
 			try
 			{
 				// CreateSubKey opens or creates the key under HKCU; every failure is swallowed.
-				RegistryKey key = Registry.CurrentUser.CreateSubKey(Key);
-				if(key != null)
-					key.SetValue(Name, Value);
+				using(RegistryKey key = Registry.CurrentUser.CreateSubKey(Key))
+				{
+					if(key != null)
+						key.SetValue(Name, Value);
+				}
 			}
 			catch
 			{
@@ -529,9 +535,11 @@ namespace Globals
 		{
 			try
 			{
-				RegistryKey key = Registry.CurrentUser.CreateSubKey(Key);
-				if(key != null)
-					key.DeleteValue(Name, true);
+				using(RegistryKey key = Registry.CurrentUser.CreateSubKey(Key))
+				{
+					if(key != null)
+						key.DeleteValue(Name, true);
+				}
 			}
 			catch
 			{
@@ -541,9 +549,11 @@ namespace Globals
 		{
 			try
 			{
-				RegistryKey key = Registry.CurrentUser.CreateSubKey(Key);
-				if(key != null)
-					key.DeleteValue(Name, true);
+				using(RegistryKey key = Registry.LocalMachine.OpenSubKey(Key, true))
+				{
+					if(key != null)
+						key.DeleteValue(Name, true);
+				}
 			}
 			catch
 			{
@@ -563,7 +573,7 @@ namespace Globals
 		{
 			// Missing values are written back as the default's text; a value that is not "True" or
 			// "False" reads as false.
-			return BooleanParser((string)GetRegistryValue(szKey, szName, fDefualt.ToString()));
+			return BooleanParser(Common.Parser.GoodString(GetRegistryValue(szKey, szName, fDefualt.ToString())));
 		}
 		/// <summary>
 		/// Reading a missing value also stores the default, so reads have the side effect of
@@ -574,12 +584,14 @@ namespace Globals
 			try
 			{
 				object szReturn;
-				RegistryKey key = Registry.CurrentUser.OpenSubKey(szKey);
-				if(key != null)
+				using(RegistryKey key = Registry.CurrentUser.OpenSubKey(szKey))
 				{
-					if (null != (szReturn = key.GetValue(szName)))
+					if(key != null)
 					{
-						return szReturn;
+						if (null != (szReturn = key.GetValue(szName)))
+						{
+							return szReturn;
+						}
 					}
 				}
 				SetRegistryValue(szKey, szName, szDefault);
@@ -590,18 +602,21 @@ namespace Globals
 		}
 		public static string GetRegistryStr(string szKey, string szName, string szDefault)
 		{
-			return (string)GetRegistryValue(szKey, szName, szDefault);
+			// A stored value that is not a string reads as "".
+			return Common.Parser.GoodString(GetRegistryValue(szKey, szName, szDefault));
 		}
 		public static string[] GetAllRegistryValues(string Key)
 		{
 			try
 			{
 				string [] strRetVal;
-				RegistryKey key = Registry.CurrentUser.OpenSubKey(Key);
-				if(key != null)
+				using(RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
 				{
-					strRetVal = key.GetValueNames();
-					return strRetVal;
+					if(key != null)
+					{
+						strRetVal = key.GetValueNames();
+						return strRetVal;
+					}
 				}
 			}
 			catch
@@ -625,20 +640,22 @@ namespace Globals
 		}
 		public static bool RegistryValueExist(string Key, string Name)
 		{
-			RegistryKey key = Registry.CurrentUser.OpenSubKey(Key);
-			if(key == null)
+			using(RegistryKey key = Registry.CurrentUser.OpenSubKey(Key))
 			{
-				return false;
-			}
-			if(Name != null)
-			{
-				object val = key.GetValue(Name);
-				if(val == null)
+				if(key == null)
 				{
 					return false;
 				}
+				if(Name != null)
+				{
+					object val = key.GetValue(Name);
+					if(val == null)
+					{
+						return false;
+					}
+				}
+				return true;
 			}
-			return true;
 		}
 		public static void RemoveListViewElm(System.Windows.Forms.ListView myListView, string strRegKey, bool fDeleteAll)
 		{
