@@ -22,12 +22,12 @@ namespace XmlMgr
 			get 
 			{ 
 				// The cached root is re-found when it is null or detached (ParentNode null), as
-				// after RemoveAll or a reload; the XML declaration is skipped so the first element
-				// is taken.
+				// after RemoveAll or a reload; the XML declaration, comments and a doctype before it
+				// are skipped so the first element is taken.
 				if (m_TopXmlNode == null || m_TopXmlNode.ParentNode == null) 
 				{
 					m_TopXmlNode = m_xmlDocFile.FirstChild;
-					while (m_TopXmlNode != null && m_TopXmlNode.NodeType == XmlNodeType.XmlDeclaration)
+					while (m_TopXmlNode != null && m_TopXmlNode.NodeType != XmlNodeType.Element)
 						m_TopXmlNode = m_TopXmlNode.NextSibling;
 				}
 				return m_TopXmlNode ; 
@@ -177,6 +177,8 @@ namespace XmlMgr
 			}
 			catch (Exception E){
 				
+				// The empty document made above was never saved, so nothing counts as loaded.
+				m_bFileLoaded = false;
 				return false;
 			}
 
@@ -270,20 +272,21 @@ namespace XmlMgr
 
 			if (Value != null)
 			{
-				// A value is always written into a CDATA section; if the first child is plain text
-				// or an element, a new CDATA section is appended after it rather than replacing
-				// it, so GetValue still reads the old first child.
+				// The value goes into the first child when it is CDATA or plain text, the child
+				// GetValue reads; otherwise a new CDATA section is appended for it.
 				if (!myXmlNode.HasChildNodes || 
-					myXmlNode.FirstChild.GetType() != typeof(XmlCDataSection))
+					(myXmlNode.FirstChild.NodeType != XmlNodeType.CDATA && myXmlNode.FirstChild.NodeType != XmlNodeType.Text))
 					myXmlNode = AppendCData(myXmlNode);
 				else
 					myXmlNode = myXmlNode.FirstChild;
 
 				myXmlNode.Value = Value;
 			}
-			else if (myXmlNode.HasChildNodes)
+			else
 			{
-				myXmlNode.RemoveAll();
+				// Only the children go; the attributes stay.
+				while (myXmlNode.HasChildNodes)
+					myXmlNode.RemoveChild(myXmlNode.FirstChild);
 			}
 			
 			m_fNeedSaving = true;
@@ -374,8 +377,9 @@ namespace XmlMgr
 		public void ClearXmlChildren(string strXPath)
 		{
 			XmlNode myXmlNode = ExtractXmlNode(strXPath, false);
-			if (myXmlNode != null)
-				myXmlNode.RemoveAll();
+			// Only the children go; the attributes stay.
+			while (myXmlNode != null && myXmlNode.HasChildNodes)
+				myXmlNode.RemoveChild(myXmlNode.FirstChild);
 
 			m_fNeedSaving = true;
 
@@ -501,8 +505,8 @@ namespace XmlMgr
 				// Only the first top-level node of strXML is imported; further siblings are
 				// dropped.
 				XmlNode importedNode = m_xmlDocFile.ImportNode(newChild.FirstChild,true);
-				// The dirty flag is not set here, so NeedToSave stays as it was after a replace.
 				myXmlNode.ParentNode.ReplaceChild(importedNode, myXmlNode);
+				m_fNeedSaving = true;
 			}
 			catch (Exception E)
 			{
@@ -542,6 +546,7 @@ namespace XmlMgr
 					myXmlNode.ParentNode.InsertAfter(MyDestNode, myXmlNode);
 				else
 					myXmlNode.ParentNode.InsertBefore(MyDestNode, myXmlNode);
+				m_fNeedSaving = true;
 
 					
 			}
@@ -590,15 +595,15 @@ namespace XmlMgr
                     XmlNode thisNode = MyDestNode.ChildNodes[i];
                     myXmlNode.PrependChild(thisNode);
                 }
+				m_fNeedSaving = true;
 					
 			}
 			catch (Exception E)
 			{
 				return null;
 			}
-			// After the loop MyDestNode is empty, so FirstChild is null and the path is built from
-			// null rather than from the first prepended node.
-			return Common.XmlHelper.CreateXPath(MyDestNode.FirstChild, BaseName);
+			// The fragment's first node now stands first under myXmlNode.
+			return Common.XmlHelper.CreateXPath(myXmlNode.FirstChild, BaseName);
 
 		}
 
@@ -629,6 +634,7 @@ namespace XmlMgr
 				newChild.LoadXml(strXML);
 				MyDestNode = m_xmlDocFile.ImportNode(newChild.FirstChild,true);
 				myXmlNode.AppendChild(MyDestNode);
+				m_fNeedSaving = true;
 					
 			}
 			catch (Exception E)
@@ -660,6 +666,7 @@ namespace XmlMgr
 				ParentNode.InsertAfter(NewNode, xmlNode);
 			else
 				ParentNode.InsertBefore(NewNode, xmlNode);
+			m_fNeedSaving = true;
 		
 			return NewNode;
 		}
