@@ -175,6 +175,7 @@ namespace Privacy
             {
                 RIPPopUps.CheckBeforefrm CkFrm = new RIPPopUps.CheckBeforefrm();
                 CkFrm.ShowDialog();
+                CkFrm.Dispose();
                 // Compared by type name so this file needs no reference to the options form type.
                 if (obj.GetType().ToString() == "RIPPopUpsOptions.RIPOptions")
                 {
@@ -207,13 +208,13 @@ namespace Privacy
            try
             {
 
-                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "RunHistory", false))
+                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "RunHistory", true))
                 {
                     Globals.Globals.DeleteSubKey(@"Software\Microsoft\Windows\CurrentVersion\Explorer\RunMRU");
                     CookieTreeViewTotals.RunHistory = 0;
                 }
 
-                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "TypeUrls", false))
+                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "TypeUrls", true))
                 {
                     Globals.Globals.DeleteSubKey(@"Software\Microsoft\Internet Explorer\TypedURLs");
                     CookieTreeViewTotals.TypeUrls = 0;
@@ -225,7 +226,7 @@ namespace Privacy
                     CookieTreeViewTotals.MediaPlayer = 0;
                 }
 
-                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "UserTempFolder", false))
+                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "UserTempFolder", true))
                 {
                     string strPath = System.IO.Path.GetTempPath();
                     string path2;
@@ -238,12 +239,25 @@ namespace Privacy
 
 
                     // Each folder is tried on its own, so a failure on the first still lets the
-                    // second run.
+                    // second run. The temp folder itself stays: its files and folders are deleted
+                    // one by one, so one in use doesn't keep the rest.
                     try
                     {
                         if (System.IO.Directory.Exists(strPath))
                         {
-                            System.IO.Directory.Delete(strPath, true);
+                            foreach (string strEntry in System.IO.Directory.GetFileSystemEntries(strPath))
+                            {
+                                try
+                                {
+                                    if (System.IO.Directory.Exists(strEntry))
+                                        System.IO.Directory.Delete(strEntry, true);
+                                    else
+                                        System.IO.File.Delete(strEntry);
+                                }
+                                catch
+                                {
+                                }
+                            }
                         }
                     }
                     catch
@@ -278,12 +292,12 @@ namespace Privacy
                     szCommandLine += " RecycleBin";
                 }
 
-                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "BrowserHistory", false))
+                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "BrowserHistory", true))
                 {
                     szCommandLine += " BrowserHistory";
                 }
 
-                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "ImageCache", false))
+                if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "ImageCache", true))
                 {
                     szCommandLine += " Images";
                 }
@@ -367,6 +381,7 @@ namespace Privacy
                     // helper is still running.
                     p.WaitForExit(240000);
                 }
+                p.Close();
 
             }   // parameter is full path and executable name
         }
@@ -385,8 +400,7 @@ namespace Privacy
             m_strAboutToDelete = "Click to DELETE: ";
             m_strAboutToDeleteShort = "";
 
-            // The defaults here differ from those used in DeleteSelected, so an unset value can be
-            // listed here but not deleted.
+            // The defaults here are those DeleteSelected uses, so what is listed is what is deleted.
             if (Globals.Globals.GetRegistryBool(@"Software\RIPPopups\Static", "BrowserHistory", true))
             {
                 m_strAboutToDelete += "\n  *Browser History";
@@ -513,6 +527,7 @@ namespace Privacy
                     // Counts value names only; subkeys are not counted, and a missing key or a
                     // read error gives 0.
                     iTot = vkey.Length;
+                    regkey.Close();
                 }
 
             }
