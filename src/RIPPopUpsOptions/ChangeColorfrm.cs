@@ -194,8 +194,8 @@ namespace RIPPopUpsOptions
 			pnlBGColor.BackColor= Globals.Globals.ColorParser(Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Action\\Settings","BGColor",Globals.Counters.BGColor),Globals.Counters.BGColor);
 			DemoDigit.fgColor    = pnlFGColor.BackColor;
 			DemoDigit.bgColor    = pnlBGColor.BackColor;
-			colorDialog.CustomColors[0]= Globals.Counters.FGColor;
-			colorDialog.CustomColors[1]= Globals.Counters.BGColor;
+			// CustomColors hands out a copy, so the colours are set as a whole array.
+			colorDialog.CustomColors = new int[] { Globals.Counters.FGColor, Globals.Counters.BGColor };
 		}
 
 		/// <summary>
@@ -220,7 +220,9 @@ namespace RIPPopUpsOptions
 			// The dialog opens on the saved registry value, not on the swatch, so an unsaved pick
 			// is not shown as the starting color.
 			colorDialog.Color = Globals.Globals.ColorParser(Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Action\\Settings","FGColor", Globals.Counters.FGColor), Globals.Counters.FGColor);
-			colorDialog.CustomColors.SetValue(11111111,1);
+			int[] CustomColors = colorDialog.CustomColors;
+			CustomColors.SetValue(11111111,1);
+			colorDialog.CustomColors = CustomColors;
 			DialogResult result = colorDialog.ShowDialog();
 			if (result == DialogResult.OK) 
 			{       
@@ -234,7 +236,9 @@ namespace RIPPopUpsOptions
 		private void lnkBGColor_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
 			colorDialog.Color = Globals.Globals.ColorParser(Globals.Globals.GetRegistryDWord("Software\\RIPPopups\\Action\\Settings","BGColor", Globals.Counters.BGColor), Globals.Counters.BGColor);
-			colorDialog.CustomColors[1]= Globals.Counters.BGColor;
+			int[] CustomColors = colorDialog.CustomColors;
+			CustomColors[1]= Globals.Counters.BGColor;
+			colorDialog.CustomColors = CustomColors;
 			DialogResult result = colorDialog.ShowDialog();
 			if (result == DialogResult.OK) 
 			{

@@ -268,6 +268,9 @@ namespace RIPPopUpsOptions
 			// Clearing first removes the placeholder nodes set up in InitializeComponent, and
 			// avoids duplicates when the tree is reloaded after a missing file.
 			tvwSounds.Nodes.Clear();
+			// No node is selected any more, so there is nothing to play or select.
+			PlayOtherbtn.Enabled = false;
+			btnSelect.Enabled = false;
 
 			if (System.IO.Directory.Exists(Globals.Globals.PATH_SoundPath) == false)
 			{

@@ -286,7 +286,7 @@ namespace RIPPopUpsOptions
 			uint	hRegKey = 0;
 
 			// Each pass waits for the change event armed at its end, a second at most; the counter
-			// is re-read and the key reopened on every pass until Globals.fUninstall is set.
+			// is re-read on every pass until Globals.fUninstall is set.
 			AutoResetEvent evWinMonReg = new AutoResetEvent(false);
  
 			while (!Globals.Globals.fUninstall)
@@ -304,8 +304,10 @@ namespace RIPPopUpsOptions
 						this.Invoke(new MethodInvoker(UpdateTotalPopupsStopped));
 					}
 
-					// Setup to watch things in the Action key (HKEY_CURRENT_USER)
-					Globals.Globals.RegOpenKey(0x80000001u, "Software\\RIPPopups\\Action", ref hRegKey);
+					// Setup to watch things in the Action key (HKEY_CURRENT_USER); the key is opened
+					// once and its notification armed again on each pass.
+					if (hRegKey == 0)
+						Globals.Globals.RegOpenKey(0x80000001u, "Software\\RIPPopups\\Action", ref hRegKey);
 					// Filter 4u asks for value changes (REG_NOTIFY_CHANGE_LAST_SET), and the final
 					// true requests asynchronous notification through the event handle rather than
 					// blocking this thread.
@@ -674,15 +676,22 @@ namespace RIPPopUpsOptions
 			
 			// nRetry is still above zero only if the file appeared; on timeout the counts are left
 			// as they were.
-			if (nRetry > 0)
+			try
 			{
-				// Calculate the total number of the items that did not get deleted
-				Privacy.Privacy.CalcUnDeleted();					
-				// Runs on this background thread and updates tree node text from it.
-				RefreshCookieTreeView();  
-			}
+				if (nRetry > 0)
+				{
+					// Calculate the total number of the items that did not get deleted
+					Privacy.Privacy.CalcUnDeleted();					
+					// The tree node text is set on the UI thread.
+					this.Invoke(new MethodInvoker(RefreshCookieTreeView));
+				}
 		
-			this.Cursor = Cursors.Default;
+				this.Invoke(new MethodInvoker(delegate { this.Cursor = Cursors.Default; }));
+			}
+			catch
+			{
+				// The window was closed before the results came in.
+			}
 		}
 		
 		private void CalcTotalItems_Click(object sender, System.EventArgs e)
