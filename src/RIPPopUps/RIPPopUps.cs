@@ -677,8 +677,10 @@ namespace RIPPopUps
 						bQuickSetAlreadySet = TmpQuickSet;
 					}
 
-					// Block until a change in Windows' Registry has happend
-					Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action", ref RipActionReg);
+					// Block until a change in Windows' Registry has happend; the key is opened once
+					// and its notification armed again on each pass.
+					if( RipActionReg == 0 )
+						Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
 						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
 				}
@@ -706,8 +708,10 @@ namespace RIPPopUps
 					Thread.Sleep(100);
 					this.Invoke(new MethodInvoker(ApplyCounterColor));
 
-					// Block until a change in Windows Registry has happend
-					Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action\\Settings", ref RipActionReg);
+					// Block until a change in Windows Registry has happend; the key is opened once
+					// and its notification armed again on each pass.
+					if( RipActionReg == 0 )
+						Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action\\Settings", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
 						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
 				}
@@ -1064,11 +1068,9 @@ namespace RIPPopUps
 
 		private void ShowPopUpNotAllowed()
 		{
-			Interlocked.Increment( ref m_PopUpImgThreadCount );
-
 			// Only the first concurrent blocker swaps in the stopped image. Overlapping blocks
 			// share it, so a second block inside the one-second window doesn't restart the flash.
-			if( m_PopUpImgThreadCount == 1 )
+			if( Interlocked.Increment( ref m_PopUpImgThreadCount ) == 1 )
 			{
 				Popups.ImageIndex = ToolBarImagesNames.PopupStoppedImg;
 			}
@@ -1087,12 +1089,9 @@ namespace RIPPopUps
 			// This holds the stopped image for one second, so the flash can be seen.
 			System.Threading.Thread.Sleep(1000);
 
-			Interlocked.Decrement( ref m_PopUpImgThreadCount );
-
-			// The not-allowed image comes back only when the last overlapping thread finishes.
-			// Reading the count after Decrement isn't atomic, so two threads can both see 1 or
-			// both see 0 and each set the image.
-			if( m_PopUpImgThreadCount == 0 )
+			// The not-allowed image comes back only when the last overlapping thread finishes; the
+			// count that Decrement returns is this thread's own, so only that thread sets it.
+			if( Interlocked.Decrement( ref m_PopUpImgThreadCount ) == 0 )
 			{
 				Popups.ImageIndex = ToolBarImagesNames.PopupsNotAllowedImg;
 			}
@@ -1452,7 +1451,14 @@ namespace RIPPopUps
 			}
 
 			Privacy.Privacy.CalcUnDeleted();
-			Cursor = Cursors.Default;
+			try
+			{
+				// The cursor is set on the UI thread; a window closed meanwhile is left alone.
+				this.Invoke(new MethodInvoker(delegate { Cursor = Cursors.Default; }));
+			}
+			catch
+			{
+			}
 		}
 
 		private void RipPopupToolbar_MouseLeave(object sender, System.EventArgs e)
