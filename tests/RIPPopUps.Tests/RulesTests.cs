@@ -37,6 +37,9 @@ namespace RIPPopUps.Tests
 			Assert.Equal(7, x.GetXmlValue("A/Missing", 7));
 			x.SetXmlValue("A/Text", "abc");
 			Assert.Equal(0, x.GetXmlValue("A/Text", 9));
+			XmlMgr.XmlMgr Plain = Xml("<Root><A>old</A></Root>");
+			Plain.SetXmlValue("A", "new");
+			Assert.Equal("new", Plain.GetXmlValue("A", ""));
 			Assert.True(x.GetXmlValue("A/Text", true) == false);
 			DateTime Day = new DateTime(2020, 1, 2);
 			Assert.Equal(Day, x.GetXmlValue("A/Text", Day));
@@ -57,7 +60,7 @@ namespace RIPPopUps.Tests
 
 			Assert.Equal("A[1]/C[2]", x.AppendXml("A", "<C>2</C>"));
 			Assert.Equal("A[1]/D[1]", x.InsertXml("A/C", "<D/>", false));
-			Assert.Equal("", x.PrependXml("A", "<E/><F/>"));
+			Assert.Equal("A[1]/E[1]", x.PrependXml("A", "<E/><F/>"));
 			Assert.Equal("E", x.GetXmlNode("A").FirstChild.Name);
 			Assert.Equal(2, x.GetTotalNode_XPath("A/C"));
 			Assert.Equal("A[1]/C[2]", x.GetNthNode_XPath("A/C", 1, "Root"));
@@ -79,6 +82,15 @@ namespace RIPPopUps.Tests
 			XmlMgr.XmlMgr y = new XmlMgr.XmlMgr();
 			Assert.True(y.OpenXmlFile(strFile, "Root"));
 			Assert.Equal(640, y.GetXmlValue("Window/Width", 0));
+			Assert.NotNull(y.AppendXml("Window", "<Height>480</Height>"));
+			Assert.True(y.NeedToSave);
+			Assert.True(y.SaveXmlFile());
+			Assert.True(y.UpdateXml("Window/Height", "<Height>600</Height>"));
+			Assert.True(y.NeedToSave);
+
+			File.WriteAllText(strFile, "<!-- settings --><Root><Width>800</Width></Root>");
+			Assert.True(y.OpenXmlFile(strFile, "Root"));
+			Assert.Equal(800, y.GetXmlValue("Width", 0));
 
 			File.WriteAllText(strFile, "<<broken");
 			Assert.True(y.OpenXmlFile(strFile, "Root"));
@@ -97,6 +109,7 @@ namespace RIPPopUps.Tests
 			Assert.Equal("", Common.Parser.GoodString(5));
 			Assert.Equal("Example", Common.Parser.ExtractDomainName("www.example.com"));
 			Assert.Equal("Localhost", Common.Parser.ExtractDomainName("localhost"));
+			Assert.Equal("", Common.Parser.ExtractDomainName(".com"));
 			Assert.Equal("abcdefg...", Common.Common.DotDotDot("abcdefghijkl", 10));
 			Assert.Equal("short", Common.Common.DotDotDot("short", 10));
 			Assert.Equal("report", Common.Common.JustFileName("/x/report.txt"));
@@ -131,6 +144,8 @@ namespace RIPPopUps.Tests
 			Assert.Equal("True", G.GetRegistryStr(STATIC, "Fresh", ""));
 			Assert.Equal(7, G.GetRegistryDWord(STATIC, "Count", 7));
 			Assert.True(G.RegistryValueExist(STATIC, "Count"));
+			Assert.False(G.GetRegistryBool(STATIC, "Count", true));
+			Assert.False(Common.RegistryUtil.GetRegistryBool(STATIC, "Count", true));
 			G.SetRegistryValue(STATIC, "Text", "abc");
 			Assert.Equal(3, G.GetRegistryDWord(STATIC, "Text", 3));
 			Assert.False(G.GetRegistryBool(STATIC, "Text", true));
@@ -176,6 +191,13 @@ namespace RIPPopUps.Tests
 		[Fact]
 		public void AboutToDeleteTextListsTheSelectionAndIsCutAt75()
 		{
+			// On a fresh install, what the text lists is what a delete without the warning deletes.
+			string strRecord = Path.Combine(iexplore.BrowserWindow.RecordFolder, "Record.txt");
+			Directory.CreateDirectory(iexplore.BrowserWindow.RecordFolder);
+			File.WriteAllText(strRecord, "Visited: http://a.example/\nCookie: a.example\n");
+			Assert.True(Privacy.Privacy.DeleteSelected());
+			Ui.WaitFor(() => File.ReadAllText(strRecord).Trim() == "Cookie: a.example", "the history to be deleted");
+
 			Privacy.Privacy.UpdateAboutToDelete();
 			Assert.Equal("Click to DELETE: \n  *Browser History\n  *Image Cache\n  *Typed Urls\n  *...", Privacy.Privacy.m_strAboutToDelete);
 			Assert.Equal("  *Browser History\n  *Image Cache\n  *Typed Urls\n  *Run History\n  *User Temp Folder\n", Privacy.Privacy.m_strAboutToDeleteShort);

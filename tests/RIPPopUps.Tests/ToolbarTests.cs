@@ -182,7 +182,7 @@ namespace RIPPopUps.Tests
 			BrowserWindow w = Ui.Browse(strCookiePage);
 			string strRecord = Path.Combine(BrowserWindow.RecordFolder, "Record.txt");
 			Assert.Contains("Visited: ", File.ReadAllText(strRecord));
-			G.SetRegistryValue(STATIC, "UserTempFolder", false);
+			string strTempFile = Ui.Page("left.txt", "");
 			Privacy.Privacy.UpdateAboutToDelete();
 
 			Ui.Click(Bar(w), w.Band.Cookies);
@@ -193,6 +193,9 @@ namespace RIPPopUps.Tests
 			Assert.Equal("Cookie: (Local)", File.ReadAllText(strRecord).Trim());
 			Assert.Equal(1, Privacy.Privacy.CookieTreeViewTotals.Cookies);
 			Assert.Equal(0, Privacy.Privacy.CookieTreeViewTotals.BrowserHistoryNotDeleted);
+			// The temp folder's contents go; the folder itself stays for other programs.
+			Assert.False(File.Exists(strTempFile));
+			Assert.True(Directory.Exists(Path.GetTempPath()));
 		}
 
 		[Fact]
@@ -223,6 +226,25 @@ namespace RIPPopUps.Tests
 			Ui.On(Dlg, () => ((Button)Ui.Find(Dlg, "btnSelect")).PerformClick());
 			Assert.EndsWith("Notify.wav", G.GetRegistryStr(STATIC, "NotifySound", ""));
 			Ui.On(Dlg, () => ((Button)Ui.Find(Dlg, "Playbtn")).PerformClick());
+			Ui.On(Dlg, () => Dlg.Close());
+
+			// A sound deleted after the list was made: playing it rebuilds the list, and with no
+			// sound selected there is nothing left to select.
+			string strGone = G.PATH_SoundPath + "Gone.wav";
+			File.Copy(G.PATH_SoundPath + "Notify.wav", strGone, true);
+			Ui.Click(Bar(w), w.Band.SoundChangeBtn);
+			Dlg = Ui.WaitForForm<RIPPopUpsOptions.ChangeSoundfrm>();
+			Sounds = (TreeView)Ui.Find(Dlg, "tvwSounds");
+			Ui.On(Dlg, delegate
+			{
+				foreach (TreeNode Node in Sounds.Nodes)
+					if (Node.Text == "Gone")
+						Sounds.SelectedNode = Node;
+			});
+			File.Delete(strGone);
+			Dlg.BeginInvoke(new MethodInvoker(((Button)Ui.Find(Dlg, "PlayOtherbtn")).PerformClick));
+			Ui.Answer("RIP Pop-Ups Notify Sound Missing", "OK");
+			Ui.WaitFor(() => Sounds.Nodes.Count == 1 && !((Button)Ui.Find(Dlg, "btnSelect")).Enabled, "the rebuilt list with Select off");
 			Ui.On(Dlg, () => Dlg.Close());
 		}
 
