@@ -6,7 +6,7 @@ using System.Windows.Forms;                 //Context menu strip
 using System.Diagnostics;                   //necessary for process communication
 using System.Resources;
 
-using ToolbarObjectLib;                    //this is the Toolbar namespace from the .reg file 
+using BandObjectLib;                       //this is the Toolbar namespace from the .reg file 
 using SHDocVw;
 
 using Microsoft.Win32;      //Microsoft Registry class library 

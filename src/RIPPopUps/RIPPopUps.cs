@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using ToolbarObjectLib;
+using BandObjectLib;
 using Globals;
 using RIPPopUpsOptions;
 using SHDocVw;
@@ -18,9 +18,9 @@ namespace RIPPopUps
 	/// <summary>
 	/// Summary description for RIPPopUps.
 	/// </summary>
-	[ToolbarObject("RIP Pop-Ups", ToolbarObjectStyle.DeskbandVertical, HelpText="Kill Pop-Ups Dead.")]
+	[BandObject("RIP Pop-Ups", BandObjectStyle.Vertical, HelpText="Kill Pop-Ups Dead.")]
 	[System.Runtime.InteropServices.Guid("C1D05A96-FEA8-4d7c-927C-1B1DC57B5AB6")]
-	public partial class RIPPopUps : ToolbarObjectLib.ToolbarObject
+	public partial class RIPPopUps : BandObjectLib.BandObject
 	{
 		public struct ToolBarImagesNames
 		{

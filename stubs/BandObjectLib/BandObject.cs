@@ -1,36 +1,36 @@
-// Stand-in for ToolbarObjectLib, the browser's band glue (COM, not to be had here): the base
+// Stand-in for BandObjectLib, the browser's band glue (COM, not to be had here): the base
 // control a deskband derives from and the attribute that names it, with only the members the
 // toolbar uses. The host (stubs/iexplore) sets Explorer before it shows the band.
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace ToolbarObjectLib
+namespace BandObjectLib
 {
-	public enum ToolbarObjectStyle
+	public enum BandObjectStyle
 	{
-		DeskbandVertical
+		Vertical
 	}
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public class ToolbarObjectAttribute : Attribute
+	public class BandObjectAttribute : Attribute
 	{
 		private string m_strName;
-		private ToolbarObjectStyle m_Style;
+		private BandObjectStyle m_Style;
 		private string m_strHelpText = "";
 
-		public ToolbarObjectAttribute(string name, ToolbarObjectStyle style)
+		public BandObjectAttribute(string name, BandObjectStyle style)
 		{
 			m_strName = name;
 			m_Style = style;
 		}
 
 		public string Name { get { return m_strName; } }
-		public ToolbarObjectStyle Style { get { return m_Style; } }
+		public BandObjectStyle Style { get { return m_Style; } }
 		public string HelpText { get { return m_strHelpText; } set { m_strHelpText = value; } }
 	}
 
-	public class ToolbarObject : UserControl
+	public class BandObject : UserControl
 	{
 		private object m_Explorer = null;
 		private string m_strTitle = "";
