@@ -54,15 +54,15 @@ namespace Common
 			return TempFile.Name.Substring(0, TempFile.Name.Length - TempFile.Extension.Length);
 		}
 
-		public static string DotDotDot(string strString, int nLenght)
+		public static string DotDotDot(string strString, int nLength)
 		{
 			if (strString == null ||
-				strString.Length <= nLenght)
+				strString.Length <= nLength)
 			{
 				return strString;
 			}
-			// Keeps the result at nLenght characters, e.g. 10 gives 7 characters plus "...".
-			return strString.Substring(0, nLenght-3) + "...";
+			// Keeps the result at nLength characters, e.g. 10 gives 7 characters plus "...".
+			return strString.Substring(0, nLength-3) + "...";
 		}
 
 		/// <summary>

@@ -54,11 +54,11 @@ namespace Common
 			}
 		}
 
-		public static bool GetRegistryBool(string szKey, string szName, bool fDefualt)
+		public static bool GetRegistryBool(string szKey, string szName, bool fDefault)
 		{
 			// The default is passed as text so a missing value parses back to the same bool; a
 			// non-string stored value falls to false.
-			return Parser.BooleanParser(Parser.GoodString(GetRegistryValue(szKey, szName, fDefualt.ToString())));
+			return Parser.BooleanParser(Parser.GoodString(GetRegistryValue(szKey, szName, fDefault.ToString())));
 		}
 
 		public static object GetRegistryValue(string szKey, string szName, object szDefault)
@@ -115,9 +115,9 @@ namespace Common
 			return null;
 		}
 
-		public static int GetRegistryDWord(string szKey, string szName, int nDefualt)
+		public static int GetRegistryDWord(string szKey, string szName, int nDefault)
 		{
-			object oValue = GetRegistryValue(szKey, szName, nDefualt);
+			object oValue = GetRegistryValue(szKey, szName, nDefault);
 			// Only a DWORD read back as Int32 is accepted; any other stored type yields the
 			// default.
 			if (oValue.GetType().ToString() == "System.Int32")
@@ -125,7 +125,7 @@ namespace Common
 				return	(int)oValue;
 			}
 
-			return nDefualt;
+			return nDefault;
 		}
  
 		public static bool RegistryValueExist(string Key, string Name)

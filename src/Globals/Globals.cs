@@ -375,7 +375,7 @@ namespace Globals
 			}
 		}		
 
-		public static void LoachIE(string strURL)
+		public static void LaunchIE(string strURL)
 		{
 			try
 			{
@@ -569,11 +569,11 @@ namespace Globals
 			{
 			}
 		}
-		public static bool GetRegistryBool(string szKey, string szName, bool fDefualt)
+		public static bool GetRegistryBool(string szKey, string szName, bool fDefault)
 		{
 			// Missing values are written back as the default's text; a value that is not "True" or
 			// "False" reads as false.
-			return BooleanParser(Common.Parser.GoodString(GetRegistryValue(szKey, szName, fDefualt.ToString())));
+			return BooleanParser(Common.Parser.GoodString(GetRegistryValue(szKey, szName, fDefault.ToString())));
 		}
 		/// <summary>
 		/// Reading a missing value also stores the default, so reads have the side effect of
@@ -623,10 +623,10 @@ namespace Globals
 			{}
 			return null;
 		}
-		public static int GetRegistryDWord(string szKey, string szName, int nDefualt)
+		public static int GetRegistryDWord(string szKey, string szName, int nDefault)
 		{
 			object myReturn;
-			myReturn = GetRegistryValue(szKey, szName, nDefualt);
+			myReturn = GetRegistryValue(szKey, szName, nDefault);
 			// A value stored as a string or other type yields the default instead of failing the
 			// cast.
 			if(myReturn.GetType().ToString()=="System.Int32")
@@ -635,7 +635,7 @@ namespace Globals
 			}
 			else
 			{
-				return nDefualt;
+				return nDefault;
 			}
 		}
 		public static bool RegistryValueExist(string Key, string Name)

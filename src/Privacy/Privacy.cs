@@ -502,19 +502,19 @@ namespace Privacy
             StartProcess("OutputCookies \"" + Globals.Globals.PATH_BasePath + "Cks.txt\"",true);
             CountCookieFile();
 
-            CookieTreeViewTotals.TypeUrls = CoutList(@"Software\Microsoft\Internet Explorer\TypedURLs");
+            CookieTreeViewTotals.TypeUrls = CountList(@"Software\Microsoft\Internet Explorer\TypedURLs");
             // One value is taken off for the run list and recent documents, with a floor of zero,
             // so a key with only one value counts as empty.
-            CookieTreeViewTotals.RunHistory = Math.Max(CoutList(@"Software\Microsoft\Windows\CurrentVersion\Explorer\RunMRU") - 1, 0);
-            CookieTreeViewTotals.MediaPlayer = CoutList(@"Software\Microsoft\MediaPlayer\Player\RecentFileList");
-            CookieTreeViewTotals.RecentDocuments = Math.Max(CoutList(@"Software\Microsoft\Windows\CurrentVersion\Explorer\RecentDocs") - 1, 0);
+            CookieTreeViewTotals.RunHistory = Math.Max(CountList(@"Software\Microsoft\Windows\CurrentVersion\Explorer\RunMRU") - 1, 0);
+            CookieTreeViewTotals.MediaPlayer = CountList(@"Software\Microsoft\MediaPlayer\Player\RecentFileList");
+            CookieTreeViewTotals.RecentDocuments = Math.Max(CountList(@"Software\Microsoft\Windows\CurrentVersion\Explorer\RecentDocs") - 1, 0);
 
 
 
             return fSucceed;
         }
 
-        private static int CoutList(string szKey)
+        private static int CountList(string szKey)
         {
             int iTot = 0;
             try

@@ -123,13 +123,13 @@ namespace RIPPopUps
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 			this.Text = "You are about to delete";
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.CheckBeforefrm_Closing);
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.CheckBeforefrm_Load);
 			this.ResumeLayout(false);
 
 		}
 		#endregion
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void CheckBeforefrm_Load(object sender, System.EventArgs e)
 		{
 			// The body text is read from the shared short message when the dialog loads, not at
 			// design time.

@@ -169,10 +169,10 @@ namespace RIPPopUps
             VerifyMouseActivity(MouseProp);
         }
 
-        private void VerifyMouseActivity(MouseProperties MyMousePor)
+        private void VerifyMouseActivity(MouseProperties MyMouseProp)
         {
 
-            if (MyMousePor == MouseProperties.LDown)
+            if (MyMouseProp == MouseProperties.LDown)
             {
                 Globals.Globals.WriteMyEvent("Mouse Down QuickNav=" + RIPPopUps.m_bQuickNavCheck.ToString(), "");
                 // A left press always clears the quick-navigation check before anything else.
@@ -186,10 +186,10 @@ namespace RIPPopUps
                 // if the pointer has drifted.
                 m_fMouseOverRide=true;
             }
-            else if(MyMousePor == MouseProperties.LUp) 
+            else if(MyMouseProp == MouseProperties.LUp) 
             {
                 Globals.Globals.WriteMyEvent("Mouse Up", "");
-                VerifiyMouseMovement();
+                VerifyMouseMovement();
                 if (m_fMouseOverRide)
                 {
                     // The release swaps in the release-time window and restarts the clock, so the
@@ -203,7 +203,7 @@ namespace RIPPopUps
             {
                 if (m_fMouseOverRide)
                 {
-                    VerifiyMouseMovement();
+                    VerifyMouseMovement();
                 }
             }
 
@@ -211,7 +211,7 @@ namespace RIPPopUps
         }
 
 
-        private void VerifiyMouseMovement()
+        private void VerifyMouseMovement()
         {
             IntPtr ActiveWindow;
             Point MouseLocation;

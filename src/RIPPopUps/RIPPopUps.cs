@@ -1469,13 +1469,13 @@ namespace RIPPopUps
 
 		private void SetDefaultButtonImg( int X, int Y )
 		{
-			if( !WithinToobarButton( SiteOverRide, X, Y ) )
+			if( !WithinToolbarButton( SiteOverRide, X, Y ) )
 			{
 				SetSiteOverRide( false );
 				m_bJustPressedSiteOverRide = false;
 			}
 
-			if( !WithinToobarButton( btnAddCookie, X, Y ) )
+			if( !WithinToolbarButton( btnAddCookie, X, Y ) )
 			{
 				SetAddCookie( false );
 				m_bJustPressedCookieAdd = false;
@@ -1485,13 +1485,13 @@ namespace RIPPopUps
 		private void RipPopupToolbar_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// Site Over Ride
-			if( WithinToobarButton(SiteOverRide, e.X, e.Y) )
+			if( WithinToolbarButton(SiteOverRide, e.X, e.Y) )
 			{
 				SetSiteOverRide( true );
 			}
 
 			// Cookie Exceptions
-			if( WithinToobarButton(btnAddCookie, e.X, e.Y) )
+			if( WithinToolbarButton(btnAddCookie, e.X, e.Y) )
 			{
 				SetAddCookie( true );
 			}
@@ -1575,7 +1575,7 @@ namespace RIPPopUps
 
 
 		// Checks for mouse within button area
-		private bool WithinToobarButton( ToolBarButton myButton, int X, int Y )
+		private bool WithinToolbarButton( ToolBarButton myButton, int X, int Y )
 		{
 			if( myButton == null )
 				return false;
@@ -1632,7 +1632,7 @@ namespace RIPPopUps
 
 		private void cmuHomePage_Click(object sender, System.EventArgs e)
 		{
-			Globals.Globals.LoachIE("http://www.LanbeLor.example/RIPPopUps/?vs=" + Globals.Globals.myProductVersion);
+			Globals.Globals.LaunchIE("http://www.LanbeLor.example/RIPPopUps/?vs=" + Globals.Globals.myProductVersion);
 		}
 
 		private void cmuAbout_Click(object sender, System.EventArgs e)
@@ -1649,17 +1649,17 @@ namespace RIPPopUps
 
 		public void cmuPurchase_Click(object sender, System.EventArgs e)
 		{
-			Globals.Globals.LoachIE("http://www.LanbeLor.example/RIPPopUps/?Interest=Purchase&vs=" + Globals.Globals.myProductVersion);
+			Globals.Globals.LaunchIE("http://www.LanbeLor.example/RIPPopUps/?Interest=Purchase&vs=" + Globals.Globals.myProductVersion);
 		}
 
 		private void cmuHelp_Click(object sender, System.EventArgs e)
 		{
-			Globals.Globals.LoachIE("http://www.LanbeLor.example/RIPPopUps/?Interest=Help&vs=" + Globals.Globals.myProductVersion);
+			Globals.Globals.LaunchIE("http://www.LanbeLor.example/RIPPopUps/?Interest=Help&vs=" + Globals.Globals.myProductVersion);
 		}
 
 		private void cmuRegVsFree_Click(object sender, System.EventArgs e)
 		{
-			Globals.Globals.LoachIE("http://www.LanbeLor.example/RIPPopUps/?Interest=RegVsFree&vs=" + Globals.Globals.myProductVersion);
+			Globals.Globals.LaunchIE("http://www.LanbeLor.example/RIPPopUps/?Interest=RegVsFree&vs=" + Globals.Globals.myProductVersion);
 		}
 
 		private void cmuDisplay_Click(object sender, System.EventArgs e)

@@ -217,7 +217,7 @@ namespace RIPPopUpsOptions
 			this.ShowInTaskbar = false;
 			this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
 			this.Text = "Change Blocked Pop-up Sound";
-			this.Load += new System.EventHandler(this.AdvancedOptions_Load);
+			this.Load += new System.EventHandler(this.ChangeSoundfrm_Load);
 			this.ResumeLayout(false);
 
 		}
@@ -225,7 +225,7 @@ namespace RIPPopUpsOptions
 
 		#region Form Load
 
-		private void AdvancedOptions_Load(object sender, System.EventArgs e)
+		private void ChangeSoundfrm_Load(object sender, System.EventArgs e)
 		{
 			RefreshCurrentSound();
 			RefreshSoundTreeView();
@@ -417,7 +417,7 @@ namespace RIPPopUpsOptions
 
 		private void lnkMoreSounds_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Globals.Globals.LoachIE("http://www.popup-tools.example/RIPPopUps?Interest=Sound&vs=" + Globals.Globals.myProductVersion);
+			Globals.Globals.LaunchIE("http://www.popup-tools.example/RIPPopUps?Interest=Sound&vs=" + Globals.Globals.myProductVersion);
 		}
 
 		private void linkLabel1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
@@ -429,7 +429,7 @@ namespace RIPPopUpsOptions
 				System.IO.Directory.CreateDirectory(Globals.Globals.PATH_SoundPath);
 			}
 
-			Globals.Globals.LoachIE(Globals.Globals.PATH_SoundPath);
+			Globals.Globals.LaunchIE(Globals.Globals.PATH_SoundPath);
 		}
 
 		#endregion	

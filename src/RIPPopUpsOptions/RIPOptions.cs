@@ -71,7 +71,7 @@ namespace RIPPopUpsOptions
 		/// </summary>
 		bool			m_Loading			= true;
 		/// <summary>
-		/// Set around the programmatic node updates in RefreashQuickSet so tvwQuickSet_AfterCheck
+		/// Set around the programmatic node updates in RefreshQuickSet so tvwQuickSet_AfterCheck
 		/// does not save and apply Quick Set for each node as it is loaded.
 		/// </summary>
 		bool			m_LoadingQuickSet	= false;
@@ -457,7 +457,7 @@ namespace RIPPopUpsOptions
 			}
 			else if (OptionCtrl.SelectedIndex == enTabs.QuickSet)
 			{
-				RefreashQuickSet();
+				RefreshQuickSet();
 			}
 
 
@@ -756,7 +756,7 @@ namespace RIPPopUpsOptions
 
 		private void lnkPrivacyPro_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
 		{
-			Globals.Globals.LoachIE("http://www.softwarehouse.example/RIPPopUps/PrivacyPro/?vs="+Globals.Globals.myProductVersion);
+			Globals.Globals.LaunchIE("http://www.softwarehouse.example/RIPPopUps/PrivacyPro/?vs="+Globals.Globals.myProductVersion);
 		}
 
 		private void chbControlKey_CheckedChanged(object sender, System.EventArgs e)
@@ -909,7 +909,7 @@ namespace RIPPopUpsOptions
 
 		}
 
-		private void RefreashQuickSet()
+		private void RefreshQuickSet()
 		{
 			bool fEnabled;
 
@@ -943,7 +943,7 @@ namespace RIPPopUpsOptions
 		{
 			// Turn Quick Set on
 			Globals.Globals.SetRegistryValue("Software\\RIPPopups\\Action", "QuickSet", true);
-			RefreashQuickSet();
+			RefreshQuickSet();
 			Globals.Globals.ApplyQuickSet();
 		}
 
@@ -951,7 +951,7 @@ namespace RIPPopUpsOptions
 		{	
 			// Turn Quick Set off
 			Globals.Globals.SetRegistryValue("Software\\RIPPopups\\Action", "QuickSet", false);
-			RefreashQuickSet();
+			RefreshQuickSet();
 			Globals.Globals.ApplyQuickSet();
 		}
 

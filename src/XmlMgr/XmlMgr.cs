@@ -237,9 +237,9 @@ namespace XmlMgr
 			return SetXmlValue(strXPath, dtValue.ToString());
 		}
 
-		public bool SetXmlValue(string strXPath, bool strValue)
+		public bool SetXmlValue(string strXPath, bool fValue)
 		{
-			return SetXmlValue(strXPath, strValue.ToString());
+			return SetXmlValue(strXPath, fValue.ToString());
 		}
 
 		public bool SetXmlValue(string strXPath, string strValue)
