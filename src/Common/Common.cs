@@ -75,7 +75,6 @@ namespace Common
 			System.CharEnumerator pEnum = strPassword.GetEnumerator();
 			while (pEnum.MoveNext())
 			{
-				pEnum.Current.GetType();
 				Output = Output+Mask;
 			}
 			return Output;

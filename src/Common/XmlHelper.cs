@@ -19,7 +19,7 @@ namespace Common
             if (strStopperXPath.IndexOf("/") > 0)
 			{
 				int nLastindex = strStopperXPath.LastIndexOf("/");
-				int nBefore = strStopperXPath.Substring(0, strStopperXPath.Length - (strStopperXPath.Length - nLastindex)).LastIndexOf("/");
+				int nBefore = strStopperXPath.Substring(0, nLastindex).LastIndexOf("/");
 				string strNestedStopper;
 				if (nBefore < 0)
 				{

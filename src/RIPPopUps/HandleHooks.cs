@@ -128,7 +128,6 @@ namespace RIPPopUps
             // Key-down is inferred from the sign of lParam; a zero or negative value counts as not
             // down, and then the flag keeps whatever value it already had.
             bool KeyDown = ((Int32)lParam > 0);
-            KeyEventArgs EventArgs = new KeyEventArgs((Keys)(Int32)wParam);
             if (KeyDown)
             {
 
@@ -228,7 +227,7 @@ namespace RIPPopUps
             {
 
 
-                ActiveWindow = (IntPtr)Util.Windows.Forms.ActiveWindow.Active.Handle;
+                ActiveWindow = Util.Windows.Forms.ActiveWindow.Active.Handle;
                 // Accepted when the active window is the browser or its direct child; only one
                 // parent level is checked, so deeper nesting is rejected.
                 if (ActiveWindow.Equals(m_BrowserHwnd))

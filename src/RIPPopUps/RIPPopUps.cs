@@ -682,7 +682,7 @@ namespace RIPPopUps
 					if( RipActionReg == 0 )
 						Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
-						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
+						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, regResetEvent.Handle.ToInt64(), true);
 				}
 				catch
 				{
@@ -713,7 +713,7 @@ namespace RIPPopUps
 					if( RipActionReg == 0 )
 						Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action\\Settings", ref RipActionReg);
 					Globals.Globals.RegNotifyChangeKeyValue(RipActionReg, false, 
-						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, ((IntPtr)regResetEvent.Handle).ToInt64(), true);
+						Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, regResetEvent.Handle.ToInt64(), true);
 				}
 				catch
 				{
@@ -832,7 +832,6 @@ namespace RIPPopUps
 			// Check for quick nav. //////////////////////
 			if( !m_fAllowPopups && m_bQuickNavCheck && !m_fSiteOverRide && !OverRideNoPopupsAllowed )
 			{
-				int ret_sec = 0; 
 				bool Tmp = false;
 				IntPtr HwndJustLoadedIE = (IntPtr)Globals.Globals.GetRegistryDWord( "Software\\RIPPopups\\Static", "JustLoadedIE", 0 );
 
@@ -840,12 +839,12 @@ namespace RIPPopUps
 				// quick-nav test.
 				m_bQuickNavCheck = false;
 
-				// The window recorded as just loaded is sent 0x0010 (WM_CLOSE) unless it is this
+				// The window recorded as just loaded is sent WM_CLOSE unless it is this
 				// browser itself.
 				if( m_BrowserHwnd !=  HwndJustLoadedIE )
 				{
 					Globals.Globals.WriteMyEvent("Killing Quick Nav Try: " + HwndJustLoadedIE.ToString(), "Hwnd: " + m_BrowserHwnd.ToString() );
-					Globals.Globals.PostMessage( HwndJustLoadedIE, 0x0010, (IntPtr)ret_sec, IntPtr.Zero);
+					Globals.Globals.PostMessage( HwndJustLoadedIE, Globals.Globals.WM_CLOSE, IntPtr.Zero, IntPtr.Zero);
 					PopUpNotAllowed( ref Tmp);
 				}
 			}
@@ -1006,7 +1005,7 @@ namespace RIPPopUps
 
 				/////////////////////////////////////////////////////
 
-				if( (DialogResult)MessageBox.Show(this, m_szSiteOverRideDomain + " is trying to load a pop-up. \nWould you like to allow it?", "RIP Pop-Ups Prompt Before Pop-up", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
+				if( MessageBox.Show(this, m_szSiteOverRideDomain + " is trying to load a pop-up. \nWould you like to allow it?", "RIP Pop-Ups Prompt Before Pop-up", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
 				{
 					PopUpAllowed(ref cancel);
 				}
@@ -1246,7 +1245,7 @@ namespace RIPPopUps
 			{
 				// QuickSet is toggled from the stored value rather than the button state.
 				// RefreshQuickSetSettings writes it back and applies it.
-				bool TmpQuickSet = !Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "QuickSet", false); RefreshQuickSetSettings( TmpQuickSet );
+				RefreshQuickSetSettings( !Globals.Globals.GetRegistryBool("Software\\RIPPopups\\Action", "QuickSet", false) );
 			}
 		}
 
@@ -1318,7 +1317,6 @@ namespace RIPPopUps
 				if( strbldDisplay[3] == '1' )
 				{
 					toolBarSep1.Visible = true;
-					toolBarSep1.Visible = true;
 					// The style is toggled away and back, and only then is the separator width
 					// read for the offset.
 					toolBarSep1.Style = ToolBarButtonStyle.ToggleButton;
@@ -1380,8 +1378,7 @@ namespace RIPPopUps
 					// A 5 px gap goes before the counter panel. Its width, 30 in the designer, is
 					// added after it.
 					nXMovement += 5;
-					Point TmpLoc = new Point(nXMovement,2);
-					StoppedPanel.Location = TmpLoc;
+					StoppedPanel.Location = new Point(nXMovement,2);
 					StoppedPanel.Visible = true;
 					nXMovement += StoppedPanel.Width;
 				}

@@ -95,7 +95,7 @@ namespace RIPPopUpsOptions
 		{
 			IntPtr hWnd = node.TreeView.Handle;
 
-			IntPtr ptr = Globals.Globals.SendMessage(hWnd, Globals.Globals.TVM_GETITEMSTATE, node.Handle, (object)TVIS_STATEIMAGEMASK);
+			IntPtr ptr = Globals.Globals.SendMessage(hWnd, Globals.Globals.TVM_GETITEMSTATE, node.Handle, TVIS_STATEIMAGEMASK);
 			return (ptr.ToInt32() & (int)Globals.Globals.TVIS.CHECKED)>0 || (ptr.ToInt32() & (int)Globals.Globals.TVIS.UNCHECKED)>0;
 		}
 
@@ -115,7 +115,7 @@ namespace RIPPopUpsOptions
 			// are.
 			tvI.stateMask = TVIS_STATEIMAGEMASK;
 			tvI.state = 0;
-			Globals.Globals.SendMessage(hWnd, TVM_SETITEM, IntPtr.Zero, (object)tvI);
+			Globals.Globals.SendMessage(hWnd, TVM_SETITEM, IntPtr.Zero, tvI);
 		}
 	}
 }

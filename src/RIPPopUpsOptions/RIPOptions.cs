@@ -307,11 +307,11 @@ namespace RIPPopUpsOptions
 					// Setup to watch things in the Action key (HKEY_CURRENT_USER); the key is opened
 					// once and its notification armed again on each pass.
 					if (hRegKey == 0)
-						Globals.Globals.RegOpenKey(0x80000001u, "Software\\RIPPopups\\Action", ref hRegKey);
-					// Filter 4u asks for value changes (REG_NOTIFY_CHANGE_LAST_SET), and the final
+						Globals.Globals.RegOpenKey(Globals.Globals.HKEY_CURRENT_USER, "Software\\RIPPopups\\Action", ref hRegKey);
+					// The filter asks for value changes (REG_NOTIFY_CHANGE_LAST_SET), and the final
 					// true requests asynchronous notification through the event handle rather than
 					// blocking this thread.
-					Globals.Globals.RegNotifyChangeKeyValue(hRegKey, false, 4u, evWinMonReg.SafeWaitHandle.DangerousGetHandle().ToInt64(), true);
+					Globals.Globals.RegNotifyChangeKeyValue(hRegKey, false, Globals.Globals.REG_NOTIFY_CHANGE_LAST_SET, evWinMonReg.SafeWaitHandle.DangerousGetHandle().ToInt64(), true);
 					evWinMonReg.WaitOne(1000);
 				}
 				catch

@@ -714,10 +714,7 @@ namespace XmlMgr
 
 		public XmlNode GetXmlNode(string strXPath)
 		{
-			XmlNode myXmlNode = null;
-			myXmlNode = TopXmlNode;
-	
-			return GetXmlNode(myXmlNode, strXPath);
+			return GetXmlNode(TopXmlNode, strXPath);
 		}
 		public XmlNode GetXmlNode(XmlNode xmlNode, string strXPath)
 		{
@@ -867,7 +864,7 @@ namespace XmlMgr
 		public XmlNode CreateNewXmlNode_XmlNode(string strXPath)
 		{
 			XmlNode myResult=null;
-			XmlNode myXmlNode=null;;
+			XmlNode myXmlNode=null;
 
 			myXmlNode = TopXmlNode;
 
