@@ -11,7 +11,7 @@ using R = Globals.RegisterValues;
 namespace RIPPopUps.Tests
 {
 	/// <summary>
-	/// Jobs 14-19: the Preferences window, from Main and as the toolbar opens it.
+	/// The Preferences window, from Main and as the toolbar opens it.
 	/// </summary>
 	public class PreferencesTests : IDisposable
 	{

@@ -10,7 +10,7 @@ using Totals = Privacy.Privacy.CookieTreeViewTotals;
 namespace RIPPopUps.Tests
 {
 	/// <summary>
-	/// The rules the jobs rest on: XML settings, parsers and helpers, the registry helpers, list
+	/// The rules the program rests on: XML settings, parsers and helpers, the registry helpers, list
 	/// sorting, privacy counts and text, and the licence and trial.
 	/// </summary>
 	public class RulesTests : IDisposable

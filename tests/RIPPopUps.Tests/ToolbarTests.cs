@@ -12,7 +12,7 @@ using R = Globals.RegisterValues;
 namespace RIPPopUps.Tests
 {
 	/// <summary>
-	/// Jobs 1-13: the toolbar in the stand-in browser.
+	/// The toolbar in the stand-in browser.
 	/// </summary>
 	public class ToolbarTests : IDisposable
 	{
