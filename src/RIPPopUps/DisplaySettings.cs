@@ -13,7 +13,7 @@ namespace RIPPopUps
 	public partial class DisplaySettings : System.Windows.Forms.Form
 	{
 		#region Local Variables
-		private bool m_bApplyed = false;
+		private bool m_bApplied = false;
 		private System.Windows.Forms.PictureBox pictureBox1;
 		private System.Windows.Forms.CheckBox checkBox1;
 		private System.Windows.Forms.CheckBox chbExample;
@@ -154,7 +154,7 @@ namespace RIPPopUps
 			// Applies the mask to the toolbar without saving it to the registry; only OK persists
 			// it.
 			Globals.Globals.g_MyRunningApp.RefreshDisplay(ConvertToString());
-			m_bApplyed = true;
+			m_bApplied = true;
 		}
 		/// <summary>
 		/// Builds the mask in the fixed order checkBox1 to checkBox11; changing the order breaks
@@ -199,7 +199,7 @@ namespace RIPPopUps
 		{
 			// Undoes an earlier Apply by restoring the mask read at load; without Apply the
 			// toolbar was never changed.
-			if(m_bApplyed)
+			if(m_bApplied)
 			{
 				Globals.Globals.g_MyRunningApp.RefreshDisplay(m_strDisplayString.ToString());
 			}

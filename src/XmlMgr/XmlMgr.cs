@@ -185,7 +185,7 @@ namespace XmlMgr
 			return true;
 		}
 
-		#region Form Settting
+		#region Form Setting
 		public bool GetFormValue(string strFormName, ref Rectangle Bounds)
 		{
 			if (!m_bFileLoaded)
